@@ -17,7 +17,7 @@ public class FpsUpdater : MonoBehaviour
        
         if (count % 30 == 0)
         {
-            count = 1;
+            count = 0;
             float fps;
             fps = 30 / deltaTime;
             deltaTime = 0;
