@@ -67,7 +67,7 @@ namespace UnityEngine
         public string tag => gameObject.tag;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        internal virtual Component CloneTo(GameObject owner)
+        internal Component CloneTo(GameObject owner)
         {
             var c = (Component)MemberwiseClone();
             c.gameObject = owner;
@@ -120,13 +120,6 @@ namespace UnityEngine
         internal void Send(string message, params object[] args) =>
             GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
-
-        internal override Component CloneTo(GameObject owner)
-        {
-            var c = (MonoBehaviour)base.CloneTo(owner);
-            c.started = false;
-            return c;
-        }
     }
 
     // The host's side: build settings, the scene's objects and one played frame
