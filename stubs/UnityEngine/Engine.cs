@@ -17,8 +17,7 @@ namespace UnityEngine
                 clone.components.Add(c.CloneTo(clone));
             clone.transform.position = position;
             clone.transform.rotation = rotation;
-            foreach (var script in clone.components.OfType<MonoBehaviour>())
-                script.Send("Awake");
+            clone.Broadcast("Awake");
             return clone;
         }
 
@@ -58,6 +57,12 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+
+        internal void Broadcast(string message, params object[] args)
+        {
+            foreach (var script in GetComponents<MonoBehaviour>())
+                script.Send(message, args);
+        }
     }
 
     public class Component : Object
@@ -214,10 +219,8 @@ namespace UnityEngine
                     now.Add((a, b));
                     if (touching.Contains((a, b)))
                         continue;
-                    foreach (var s in a.gameObject.components.OfType<MonoBehaviour>().ToList())
-                        s.Send("OnTriggerEnter", b);
-                    foreach (var s in b.gameObject.components.OfType<MonoBehaviour>().ToList())
-                        s.Send("OnTriggerEnter", a);
+                    a.gameObject.Broadcast("OnTriggerEnter", b);
+                    b.gameObject.Broadcast("OnTriggerEnter", a);
                 }
             touching = now;
         }
