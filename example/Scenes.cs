@@ -111,13 +111,13 @@ public static class Scenes
             player.transform.position = new Vector3(-3, 0, 0);
             var player2 = Make("Player2", "Player", true);
             player2.transform.position = new Vector3(3, 0, 0);
-            Ship<PlayerShipController_Two>(player2, bullet);
+            Ship<PlayerDoubleShipController>(player2, bullet);
         }
         var asteroids = Make("AsteroidController");
         var spawner = asteroids.AddComponent<AsteroidController>();
         spawner.Asteroid_1 = spawner.Asteroid_2 = spawner.Asteroid_3 = asteroid;
         var enemies = Make("EnemyController");
-        enemies.AddComponent<EnemyContriller>().enemyShip = enemy;
+        enemies.AddComponent<EnemyController>().enemyShip = enemy;
         Label<AddScore>("Score", "得分：0");
         var gameOver = Label<DisplayText>("GameOver", "");
         gameOver.asteroidCtrl = asteroids;

@@ -26,7 +26,7 @@ public class GameTests
     static string TextOf(string name) => Find(name).GetComponent<Text>().text;
     static GameObject Clone(GameObject prefab, float x, float z) => UnityEngine.Object.Instantiate(prefab, new Vector3(x, 0, z), Quaternion.identity);
     static GameObject Asteroid => Find("AsteroidController").GetComponent<AsteroidController>().Asteroid_1;
-    static GameObject Enemy => Find("EnemyController").GetComponent<EnemyContriller>().enemyShip;
+    static GameObject Enemy => Find("EnemyController").GetComponent<EnemyController>().enemyShip;
     static GameObject EnemyBullet => Enemy.GetComponent<EnemyBulletController>().enemyBullet;
 
     static void Calm()

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class EnemyContriller : MonoBehaviour
+public class EnemyController : MonoBehaviour
 {
     public GameObject enemyShip;
     public float StartTime = 3f;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class PlayerShipController_Two : MonoBehaviour
+public class PlayerDoubleShipController : MonoBehaviour
 {
     public GameObject shoot_Prefab;
     public float moveSpeed = 10.0f;
