@@ -14,8 +14,7 @@ public class DisplayText : MonoBehaviour
     public void display()
     {
         //end of game so display the final score
-        int aaa = AddScore.instance.finalScore();
-        this.GetComponent<Text>().text = "游戏结束\n最终得分：" + aaa.ToString();
+        this.GetComponent<Text>().text = "游戏结束\n最终得分：" + AddScore.instance.finalScore().ToString();
     }
 
     ///draw end of hinder
