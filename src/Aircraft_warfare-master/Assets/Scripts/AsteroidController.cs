@@ -25,12 +25,12 @@ public class AsteroidController : MonoBehaviour
                 launcherPos.x = Random.Range(-6, 7);
                 launcherPos.y = 0f;
                 launcherPos.z = 16f;
-                int a = Random.Range(1, 4);
-                if (a==1) 
+                int kind = Random.Range(1, 4);
+                if (kind==1) 
                 {
                     asteroid = Asteroid_1;
                 }
-                else if (a==2)
+                else if (kind==2)
                 {
                     asteroid = Asteroid_2;
                 }

@@ -9,9 +9,9 @@ public class Restart : MonoBehaviour
     int life = 3;
     //player died
     //if life ==0 ,drew end
-    public void setRestart(int a)
+    public void setRestart(int lostLives)
     {
-        life -= a;
+        life -= lostLives;
         if (life == 0)
         {
             //draw end

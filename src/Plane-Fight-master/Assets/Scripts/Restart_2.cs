@@ -6,9 +6,9 @@ public class Restart_2 : MonoBehaviour
     public static Restart_2 instance;
     public bool gameOver;
     int life = 2;
-    public void setRestart(int a)
+    public void setRestart(int lostLives)
     {
-        life -= a;
+        life -= lostLives;
         if (life == 0)
         {
             DisplayText.instance.display();
